@@ -1,0 +1,16 @@
+public class AnimacionesMenuSalida : UnityEngine.MonoBehaviour
+  {
+    public UnityEngine.Animator Animacion;
+    private void Start()
+      {
+        this.Animacion = (UnityEngine.Animator) ((UnityEngine.Component) this).GetComponent<UnityEngine.Animator>();
+      }
+
+    /// <summary>
+    /// The exit menu animation follows the shared X flag each frame.
+    /// </summary>
+    private void Update()
+      {
+        this.Animacion.SetBool("Abrir", ScriptMenuOtros.AnimPresionarX);
+      }
+  }

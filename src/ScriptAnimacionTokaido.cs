@@ -1,0 +1,17 @@
+public class ScriptAnimacionTokaido : UnityEngine.MonoBehaviour
+  {
+    public UnityEngine.Animator Animacion;
+    private void Start()
+      {
+        this.Animacion = (UnityEngine.Animator) ((UnityEngine.Component) this).GetComponent<UnityEngine.Animator>();
+      }
+
+    /// <summary>
+    /// Drives the ride animation speed from the shared value; negative values play it backwards if
+    /// the state allows it.
+    /// </summary>
+    private void Update()
+      {
+        this.Animacion.SetFloat("Velocidad", ScriptPrincipal.VelocidadAnimacion);
+      }
+  }
