@@ -138,15 +138,22 @@ public class Escena
           UnityEngine.Engine.PlayFrame(Escena.Fotograma);
       }
 
+    /// <summary>
+    /// The names of the fixed and rotating cameras that are showing.
+    /// </summary>
+    public string[] CamarasActivas()
+      {
+        return this.MenuOtros.Camara.Concat(this.MenuOtros.CamarasRotatorias).Where(camara => camara.gameObject.activeSelf).Select(camara => camara.gameObject.name).ToArray();
+      }
+
     public string Estado()
       {
-        UnityEngine.Transform[] camaras = this.MenuOtros.Camara.Concat(this.MenuOtros.CamarasRotatorias).ToArray();
         return $"TextoVelocidad={this.Principal.TextoVelocidad.text}  Velocidad={ScriptPrincipal.Velocidad}  VelocidadAnimacion={ScriptPrincipal.VelocidadAnimacion}  VelocidadPorcentaje={ScriptPrincipal.VelocidadPorcentaje}\n"
           + $"VelocidadRuedas={ScriptRuedas.VelocidadRuedas}  RuedaMotor[0]={this.Ruedas.RuedaMotor[0].eulerAngles.z}  Animator Velocidad={this.AnimacionTokaido.Animacion.GetFloat("Velocidad")}\n"
           + $"Arneses={ScriptPrincipal.Arneses}  Boton={string.Join(",", this.Arneses.Select(a => a.Animacion.GetBool("Boton")))}  Entrada={this.Entrada.Animacion.GetBool("Boton")}  Salida={this.Salida.Animacion.GetBool("Boton")}  EstacionBol={ScriptPrincipal.EstacionBol}\n"
           + $"BotonArneses interactable={this.Principal.BotonArneses.interactable} {this.Principal.BotonArneses.image.color}  BotonMotor interactable={this.Principal.BotonMotor.interactable}  Aceleracion={ScriptGravedad.Aceleracion}  Desaceleracion={ScriptGravedad.Desaceleracion}\n"
           + $"Luz={string.Concat(this.Bombillas.Luz.Select(l => l ? 1 : 0))}  InterruptorLuz={ScriptBombillas.InterruptorLuz}  LucesFocos={this.MenuOtros.LucesFocos}  LuzBase {this.MenuOtros.LuzBase.color}\n"
-          + $"Dia={this.MenuOtros.Dia}  Camara: {string.Join(" ", camaras.Where(c => c.gameObject.activeSelf).Select(c => c.gameObject.name))}  Abrir={this.MenuSalida.Animacion.GetBool("Abrir")}  AudioListener.volume={UnityEngine.AudioListener.volume}\n"
+          + $"Dia={this.MenuOtros.Dia}  Camara: {string.Join(" ", this.CamarasActivas())}  Abrir={this.MenuSalida.Animacion.GetBool("Abrir")}  AudioListener.volume={UnityEngine.AudioListener.volume}\n"
           + $"Boton={this.Boton.Animacion.GetBool("Boton")}  BotonCorto={this.Boton.Animacion.GetBool("BotonCorto")}  particles playing={this.PararParticulas.particles.isPlaying}";
       }
   }

@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -6,25 +5,20 @@ using Xunit;
 /// </summary>
 public class Camaras : Prueba
   {
-    private string[] Activas()
-      {
-        return this.Escena.MenuOtros.Camara.Concat(this.Escena.MenuOtros.CamarasRotatorias).Where(camara => camara.gameObject.activeSelf).Select(camara => camara.gameObject.name).ToArray();
-      }
-
     [Fact]
     public void UiPresionarCamara_MuestraUnaVistaYOcultaLasDemas()
       {
         this.Fotograma();
-        Assert.Equal(new[] { "CamarasRotatorias[0]" }, this.Activas());
+        Assert.Equal(new[] { "CamarasRotatorias[0]" }, this.Escena.CamarasActivas());
         this.Escena.MenuOtros.UiPresionarCamara3();
         this.Fotograma();
-        Assert.Equal(new[] { "Camara[1]" }, this.Activas());
+        Assert.Equal(new[] { "Camara[1]" }, this.Escena.CamarasActivas());
         this.Escena.MenuOtros.UiPresionarCamara1();
         this.Fotograma();
-        Assert.Equal(new[] { "CamarasRotatorias[0]" }, this.Activas());
+        Assert.Equal(new[] { "CamarasRotatorias[0]" }, this.Escena.CamarasActivas());
         this.Escena.Gravedad.Camara2();
         this.Fotograma();
-        Assert.Equal(new[] { "CamarasRotatorias[1]" }, this.Activas());
+        Assert.Equal(new[] { "CamarasRotatorias[1]" }, this.Escena.CamarasActivas());
       }
 
     [Fact]
@@ -35,12 +29,12 @@ public class Camaras : Prueba
           {
             this.Escena.Presionar(eventos[index]);
             this.Fotograma();
-            Assert.Equal(new[] { "CamarasRotatorias[" + (index + 1) % 6 + "]" }, this.Activas());
+            Assert.Equal(new[] { "CamarasRotatorias[" + (index + 1) % 6 + "]" }, this.Escena.CamarasActivas());
           }
         this.Escena.MenuOtros.UiPresionarCamara8();
         this.Escena.Gravedad.Camara2();
         this.Fotograma();
-        Assert.Equal(new[] { "Camara[6]" }, this.Activas());
+        Assert.Equal(new[] { "Camara[6]" }, this.Escena.CamarasActivas());
       }
 
     [Fact]
