@@ -82,10 +82,10 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
             yield return (object) new UnityEngine.WaitForSeconds(0.5f);
             ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programa3());
             yield return (object) new UnityEngine.WaitForSeconds(7f);
-            // The extra 0.5 s here lets Programa3 finish its current sweep and clear the lights
-            // before Programa4 sets its initial pattern.
+            // The extra 1.7 s here, one whole Programa3 sweep, lets Programa3 finish its current
+            // sweep and clear the lights before Programa4 sets its initial pattern.
             this.Bucle1 = false;
-            yield return (object) new UnityEngine.WaitForSeconds(0.5f);
+            yield return (object) new UnityEngine.WaitForSeconds(1.7f);
             this.Bucle2 = true;
             yield return (object) new UnityEngine.WaitForSeconds(0.5f);
             ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programa4());

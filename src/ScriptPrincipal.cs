@@ -17,6 +17,7 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
     public UnityEngine.UI.Button BotonArneses;
     public UnityEngine.UI.Button BotonMotor;
     public static float VelocidadPorcentaje;
+    private bool Acelerando = false;
 
     private void Start()
       {
@@ -57,9 +58,9 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
         // Wheel spin in degrees per second follows the animation speed; 2 gives 2000.
         ScriptRuedas.VelocidadRuedas = (float) ((double) ScriptPrincipal.VelocidadAnimacion * 1000.0);
         this.VelocidadFun();
-        // Starts a fresh ramp coroutine every frame after start, so many overlap and each writes
-        // VelocidadAnimacion toward the current target.
-        if (this.Iniciado)
+        // Starts a ramp coroutine after start whenever none is running; the running one follows
+        // the current target, so no two ramps write VelocidadAnimacion at once.
+        if (this.Iniciado && !this.Acelerando)
           ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.AceleracionFun());
         this.VelocidadActual = ScriptPrincipal.VelocidadAnimacion;
         this.VelocidadCongravedad = ScriptPrincipal.Velocidad;
@@ -193,6 +194,7 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
     /// </summary>
     private System.Collections.IEnumerator AceleracionFun()
       {
+        this.Acelerando = true;
         if ((double) ScriptPrincipal.Velocidad >= (double) ScriptPrincipal.VelocidadAnimacion)
         {
           for (float i = ScriptPrincipal.VelocidadAnimacion; (double) i <= (double) ScriptPrincipal.Velocidad; i += 0.02f)
@@ -211,5 +213,6 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
             ScriptPrincipal.VelocidadAnimacion = UnityEngine.Mathf.Round(ScriptPrincipal.VelocidadAnimacion * 100f) / 100f;
           }
         }
+        this.Acelerando = false;
       }
   }

@@ -37,6 +37,13 @@ public class Luces : Prueba
         this.Fotograma();
         Assert.Equal(UnityEngine.Color.white, Luces.Emision(bombillas.LuzRoja));
         Assert.True(this.Escena.MenuOtros.GlowGondola.activeSelf);
+        // At 30 fps too, Programa3's last sweep ends before Programa4 seeds its alternating pairs.
+        while (UnityEngine.Time.time < 30f)
+          {
+            UnityEngine.Engine.PlayFrame(1f / 30f);
+            if (UnityEngine.Time.time > 26f)
+              Assert.Contains(string.Concat(bombillas.Luz.Select(luz => luz ? 1 : 0)), new[] { "11001100", "00110011" });
+          }
       }
 
     [Fact]

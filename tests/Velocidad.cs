@@ -37,6 +37,15 @@ public class Velocidad : Prueba
         this.Fotograma();
         Assert.Equal("2", this.Escena.Principal.TextoVelocidad.text);
         Assert.Equal(3f, ScriptPrincipal.Velocidad);
+        // At 120 fps a ramp wakes every other frame; the speed still only falls toward the target.
+        float anterior = ScriptPrincipal.VelocidadAnimacion;
+        for (int index = 0; index < 300; ++index)
+          {
+            UnityEngine.Engine.PlayFrame(1f / 120f);
+            Assert.True(ScriptPrincipal.VelocidadAnimacion <= anterior);
+            anterior = ScriptPrincipal.VelocidadAnimacion;
+          }
+        Assert.Equal(3f, anterior);
       }
 
     [Fact]
