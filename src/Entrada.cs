@@ -3,7 +3,7 @@ public class Entrada : UnityEngine.MonoBehaviour
     public UnityEngine.Animator Animacion;
     private void Start()
       {
-        this.Animacion = (UnityEngine.Animator) ((UnityEngine.Component) this).GetComponent<UnityEngine.Animator>();
+        this.Animacion = this.GetComponent<UnityEngine.Animator>();
       }
 
     /// <summary>

@@ -7,6 +7,6 @@ public class LookAt : UnityEngine.MonoBehaviour
     /// </summary>
     private void LateUpdate()
       {
-        ((UnityEngine.Component) this).transform.LookAt(this.target);
+        this.transform.LookAt(this.target);
       }
   }

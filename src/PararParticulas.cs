@@ -8,7 +8,7 @@ public class PararParticulas : UnityEngine.MonoBehaviour
 
     private void Start()
       {
-        ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programas());
+        this.StartCoroutine(this.Programas());
       }
 
     /// <summary>

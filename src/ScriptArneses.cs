@@ -7,7 +7,7 @@ public class ScriptArneses : UnityEngine.MonoBehaviour
 
     private void Start()
       {
-        this.Animacion = (UnityEngine.Animator) ((UnityEngine.Component) this).GetComponent<UnityEngine.Animator>();
+        this.Animacion = this.GetComponent<UnityEngine.Animator>();
         this.Animacion.SetFloat("Velocidad", this.Velocidad);
       }
 
@@ -20,7 +20,7 @@ public class ScriptArneses : UnityEngine.MonoBehaviour
         if (this.Boton == ScriptPrincipal.Arneses)
           return;
         this.Boton = ScriptPrincipal.Arneses;
-        ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.RetardoFun());
+        this.StartCoroutine(this.RetardoFun());
       }
 
     /// <summary>

@@ -11,7 +11,7 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
 
     private void Start()
       {
-        ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programas());
+        this.StartCoroutine(this.Programas());
       }
 
     /// <summary>
@@ -70,17 +70,17 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
             // test first runs.
             this.Bucle1 = true;
             yield return (object) new UnityEngine.WaitForSeconds(0.5f);
-            ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programa1());
+            this.StartCoroutine(this.Programa1());
             yield return (object) new UnityEngine.WaitForSeconds(7f);
             this.Bucle1 = false;
             this.Bucle2 = true;
             yield return (object) new UnityEngine.WaitForSeconds(0.5f);
-            ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programa2());
+            this.StartCoroutine(this.Programa2());
             yield return (object) new UnityEngine.WaitForSeconds(7f);
             this.Bucle2 = false;
             this.Bucle1 = true;
             yield return (object) new UnityEngine.WaitForSeconds(0.5f);
-            ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programa3());
+            this.StartCoroutine(this.Programa3());
             yield return (object) new UnityEngine.WaitForSeconds(7f);
             // The extra 1.7 s here, one whole Programa3 sweep, lets Programa3 finish its current
             // sweep and clear the lights before Programa4 sets its initial pattern.
@@ -88,7 +88,7 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
             yield return (object) new UnityEngine.WaitForSeconds(1.7f);
             this.Bucle2 = true;
             yield return (object) new UnityEngine.WaitForSeconds(0.5f);
-            ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Programa4());
+            this.StartCoroutine(this.Programa4());
             yield return (object) new UnityEngine.WaitForSeconds(7f);
             this.Bucle2 = false;
           }

@@ -221,10 +221,10 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
         // The Iniciar flags are cleared inside each coroutine on its first step, so only one
         // instance runs while its loop holds.
         if (this.FocosColoresBoton && this.IniciarProgramaFocos)
-          ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.ProgramaFocos());
+          this.StartCoroutine(this.ProgramaFocos());
         if (!this.Flash || !this.IniciarFlash)
           return;
-        ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.Flashfun());
+        this.StartCoroutine(this.Flashfun());
       }
 
     /// <summary>

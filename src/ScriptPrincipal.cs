@@ -61,7 +61,7 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
         // Starts a ramp coroutine after start whenever none is running; the running one follows
         // the current target, so no two ramps write VelocidadAnimacion at once.
         if (this.Iniciado && !this.Acelerando)
-          ((UnityEngine.MonoBehaviour) this).StartCoroutine(this.AceleracionFun());
+          this.StartCoroutine(this.AceleracionFun());
         this.VelocidadActual = ScriptPrincipal.VelocidadAnimacion;
         this.VelocidadCongravedad = ScriptPrincipal.Velocidad;
         this.TextoVelocidad.text = this.ControlVelocidad.ToString();
