@@ -24,7 +24,7 @@ public class PararParticulas : UnityEngine.MonoBehaviour
 
     private System.Collections.IEnumerator Programas()
       {
-        yield return (object) new UnityEngine.WaitForSeconds(1f);
+        yield return new UnityEngine.WaitForSeconds(1f);
         this.Boton = true;
       }
   }

@@ -29,7 +29,7 @@ public class ScriptArneses : UnityEngine.MonoBehaviour
     /// </summary>
     private System.Collections.IEnumerator RetardoFun()
       {
-        yield return (object) new UnityEngine.WaitForSeconds(this.Retraso);
+        yield return new UnityEngine.WaitForSeconds(this.Retraso);
         this.Animacion.SetBool("Boton", ScriptPrincipal.Arneses);
       }
   }

@@ -69,27 +69,27 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
             // Raised before the 0.5 s wait so the flag is already true when the pattern's while
             // test first runs.
             this.Bucle1 = true;
-            yield return (object) new UnityEngine.WaitForSeconds(0.5f);
+            yield return new UnityEngine.WaitForSeconds(0.5f);
             this.StartCoroutine(this.Programa1());
-            yield return (object) new UnityEngine.WaitForSeconds(7f);
+            yield return new UnityEngine.WaitForSeconds(7f);
             this.Bucle1 = false;
             this.Bucle2 = true;
-            yield return (object) new UnityEngine.WaitForSeconds(0.5f);
+            yield return new UnityEngine.WaitForSeconds(0.5f);
             this.StartCoroutine(this.Programa2());
-            yield return (object) new UnityEngine.WaitForSeconds(7f);
+            yield return new UnityEngine.WaitForSeconds(7f);
             this.Bucle2 = false;
             this.Bucle1 = true;
-            yield return (object) new UnityEngine.WaitForSeconds(0.5f);
+            yield return new UnityEngine.WaitForSeconds(0.5f);
             this.StartCoroutine(this.Programa3());
-            yield return (object) new UnityEngine.WaitForSeconds(7f);
+            yield return new UnityEngine.WaitForSeconds(7f);
             // The extra 1.7 s here, one whole Programa3 sweep, lets Programa3 finish its current
             // sweep and clear the lights before Programa4 sets its initial pattern.
             this.Bucle1 = false;
-            yield return (object) new UnityEngine.WaitForSeconds(1.7f);
+            yield return new UnityEngine.WaitForSeconds(1.7f);
             this.Bucle2 = true;
-            yield return (object) new UnityEngine.WaitForSeconds(0.5f);
+            yield return new UnityEngine.WaitForSeconds(0.5f);
             this.StartCoroutine(this.Programa4());
-            yield return (object) new UnityEngine.WaitForSeconds(7f);
+            yield return new UnityEngine.WaitForSeconds(7f);
             this.Bucle2 = false;
           }
       }
@@ -111,7 +111,7 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
           {
             for (int i = 0; i <= 7; ++i)
               {
-                yield return (object) new UnityEngine.WaitForSeconds(0.1f);
+                yield return new UnityEngine.WaitForSeconds(0.1f);
                 this.Luz[i] = !this.Luz[i];
               }
           }
@@ -131,7 +131,7 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
             for (int index = 0; index <= 7; ++index)
               {
                 this.Luz[index] = !this.Luz[index];
-                yield return (object) new UnityEngine.WaitForSeconds(0.1f);
+                yield return new UnityEngine.WaitForSeconds(0.1f);
                 this.Luz[index] = !this.Luz[index];
               }
           }
@@ -150,13 +150,13 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
           {
             for (int index = 0; index <= 7; ++index)
               {
-                yield return (object) new UnityEngine.WaitForSeconds(0.1f);
+                yield return new UnityEngine.WaitForSeconds(0.1f);
                 this.Luz[index] = !this.Luz[index];
               }
-            yield return (object) new UnityEngine.WaitForSeconds(0.1f);
+            yield return new UnityEngine.WaitForSeconds(0.1f);
             for (int index = 7; index >= 0; --index)
               {
-                yield return (object) new UnityEngine.WaitForSeconds(0.1f);
+                yield return new UnityEngine.WaitForSeconds(0.1f);
                 this.Luz[index] = !this.Luz[index];
               }
           }
@@ -178,7 +178,7 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
           {
             for (int index = 0; index <= 7; ++index)
               this.Luz[index] = !this.Luz[index];
-            yield return (object) new UnityEngine.WaitForSeconds(0.2f);
+            yield return new UnityEngine.WaitForSeconds(0.2f);
           }
         this.Apagar();
         this.Apagar();

@@ -285,12 +285,12 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
             if (this.ColorIndice != 4)
               {
                 ++this.ColorIndice;
-                yield return (object) new UnityEngine.WaitForSeconds(1f);
+                yield return new UnityEngine.WaitForSeconds(1f);
               }
             else
               {
                 this.ColorIndice = 1;
-                yield return (object) new UnityEngine.WaitForSeconds(1f);
+                yield return new UnityEngine.WaitForSeconds(1f);
               }
           }
         this.IniciarProgramaFocos = true;
@@ -307,7 +307,7 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
           {
             this.FlashFocos = !this.FlashFocos;
             this.LucesFocos = this.FlashFocos;
-            yield return (object) new UnityEngine.WaitForSeconds(0.05f);
+            yield return new UnityEngine.WaitForSeconds(0.05f);
           }
         this.IniciarFlash = true;
         this.LucesFocos = this.Focos;

@@ -199,7 +199,7 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
         {
           for (float i = ScriptPrincipal.VelocidadAnimacion; (double) i <= (double) ScriptPrincipal.Velocidad; i += 0.02f)
           {
-            yield return (object) new UnityEngine.WaitForSeconds(0.01f);
+            yield return new UnityEngine.WaitForSeconds(0.01f);
             ScriptPrincipal.VelocidadAnimacion = i;
             ScriptPrincipal.VelocidadAnimacion = UnityEngine.Mathf.Round(ScriptPrincipal.VelocidadAnimacion * 100f) / 100f;
           }
@@ -208,7 +208,7 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
         {
           for (float i = ScriptPrincipal.VelocidadAnimacion; (double) i >= (double) ScriptPrincipal.Velocidad; i -= 0.02f)
           {
-            yield return (object) new UnityEngine.WaitForSeconds(0.01f);
+            yield return new UnityEngine.WaitForSeconds(0.01f);
             ScriptPrincipal.VelocidadAnimacion = i;
             ScriptPrincipal.VelocidadAnimacion = UnityEngine.Mathf.Round(ScriptPrincipal.VelocidadAnimacion * 100f) / 100f;
           }
