@@ -88,56 +88,56 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
     public void UiPresionarCamara1()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.CamarasRotatorias[0]).gameObject.SetActive(true);
+        this.CamarasRotatorias[0].gameObject.SetActive(true);
         this.CamaraAuto = true;
       }
 
     public void UiPresionarCamara2()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.Camara[0]).gameObject.SetActive(true);
+        this.Camara[0].gameObject.SetActive(true);
         this.CamaraAuto = false;
       }
 
     public void UiPresionarCamara3()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.Camara[1]).gameObject.SetActive(true);
+        this.Camara[1].gameObject.SetActive(true);
         this.CamaraAuto = false;
       }
 
     public void UiPresionarCamara4()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.Camara[2]).gameObject.SetActive(true);
+        this.Camara[2].gameObject.SetActive(true);
         this.CamaraAuto = false;
       }
 
     public void UiPresionarCamara5()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.Camara[3]).gameObject.SetActive(true);
+        this.Camara[3].gameObject.SetActive(true);
         this.CamaraAuto = false;
       }
 
     public void UiPresionarCamara6()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.Camara[4]).gameObject.SetActive(true);
+        this.Camara[4].gameObject.SetActive(true);
         this.CamaraAuto = false;
       }
 
     public void UiPresionarCamara7()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.Camara[5]).gameObject.SetActive(true);
+        this.Camara[5].gameObject.SetActive(true);
         this.CamaraAuto = false;
       }
 
     public void UiPresionarCamara8()
       {
         this.CamarasFun();
-        ((UnityEngine.Component) this.Camara[6]).gameObject.SetActive(true);
+        this.Camara[6].gameObject.SetActive(true);
         this.CamaraAuto = false;
       }
 
@@ -191,19 +191,19 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
       {
         if (this.LucesFocos)
           {
-            ((UnityEngine.Component) this.LuzBase).gameObject.SetActive(true);
-            ((UnityEngine.Component) this.GlowBasefocos).gameObject.SetActive(true);
+            this.LuzBase.gameObject.SetActive(true);
+            this.GlowBasefocos.gameObject.SetActive(true);
             this.LuzFarolas.SetColor("_EmissionColor", UnityEngine.Color.white);
-            ((UnityEngine.Component) this.Luzvagon1).gameObject.SetActive(true);
-            ((UnityEngine.Component) this.Luzvagon2).gameObject.SetActive(true);
+            this.Luzvagon1.gameObject.SetActive(true);
+            this.Luzvagon2.gameObject.SetActive(true);
           }
         else
           {
-            ((UnityEngine.Component) this.LuzBase).gameObject.SetActive(false);
-            ((UnityEngine.Component) this.GlowBasefocos).gameObject.SetActive(false);
+            this.LuzBase.gameObject.SetActive(false);
+            this.GlowBasefocos.gameObject.SetActive(false);
             this.LuzFarolas.SetColor("_EmissionColor", UnityEngine.Color.black);
-            ((UnityEngine.Component) this.Luzvagon1).gameObject.SetActive(false);
-            ((UnityEngine.Component) this.Luzvagon2).gameObject.SetActive(false);
+            this.Luzvagon1.gameObject.SetActive(false);
+            this.Luzvagon2.gameObject.SetActive(false);
           }
         if (ScriptBombillas.InterruptorLuz)
           {
@@ -234,9 +234,9 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
     private void CamarasFun()
       {
         for (int index = 0; index <= 6; ++index)
-          ((UnityEngine.Component) this.Camara[index]).gameObject.SetActive(false);
+          this.Camara[index].gameObject.SetActive(false);
         for (int index = 0; index <= 5; ++index)
-          ((UnityEngine.Component) this.CamarasRotatorias[index]).gameObject.SetActive(false);
+          this.CamarasRotatorias[index].gameObject.SetActive(false);
       }
 
     /// <summary>
@@ -318,13 +318,13 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
         if (this.Dia)
           {
             UnityEngine.RenderSettings.skybox = this.SkyBox1;
-            ((UnityEngine.Component) this.Sol).gameObject.SetActive(true);
+            this.Sol.gameObject.SetActive(true);
             UnityEngine.RenderSettings.ambientLight = this.AmbienteDia;
           }
         else
           {
             UnityEngine.RenderSettings.skybox = this.SkyBox2;
-            ((UnityEngine.Component) this.Sol).gameObject.SetActive(false);
+            this.Sol.gameObject.SetActive(false);
             UnityEngine.RenderSettings.ambientLight = this.AmbienteNoche;
           }
       }
@@ -337,11 +337,11 @@ public class ScriptMenuOtros : UnityEngine.MonoBehaviour
       {
         if (!this.CamaraAuto)
           return;
-        ((UnityEngine.Component) this.CamarasRotatorias[0]).gameObject.SetActive(ScriptGravedad.Camara1bol);
-        ((UnityEngine.Component) this.CamarasRotatorias[1]).gameObject.SetActive(ScriptGravedad.Camara2bol);
-        ((UnityEngine.Component) this.CamarasRotatorias[2]).gameObject.SetActive(ScriptGravedad.Camara3bol);
-        ((UnityEngine.Component) this.CamarasRotatorias[3]).gameObject.SetActive(ScriptGravedad.Camara4bol);
-        ((UnityEngine.Component) this.CamarasRotatorias[4]).gameObject.SetActive(ScriptGravedad.Camara5bol);
-        ((UnityEngine.Component) this.CamarasRotatorias[5]).gameObject.SetActive(ScriptGravedad.Camara6bol);
+        this.CamarasRotatorias[0].gameObject.SetActive(ScriptGravedad.Camara1bol);
+        this.CamarasRotatorias[1].gameObject.SetActive(ScriptGravedad.Camara2bol);
+        this.CamarasRotatorias[2].gameObject.SetActive(ScriptGravedad.Camara3bol);
+        this.CamarasRotatorias[3].gameObject.SetActive(ScriptGravedad.Camara4bol);
+        this.CamarasRotatorias[4].gameObject.SetActive(ScriptGravedad.Camara5bol);
+        this.CamarasRotatorias[5].gameObject.SetActive(ScriptGravedad.Camara6bol);
       }
   }

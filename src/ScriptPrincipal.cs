@@ -73,18 +73,18 @@ public class ScriptPrincipal : UnityEngine.MonoBehaviour
         }
         // The harness button works only with the car stopped and in the station.
         if ((double) ScriptPrincipal.VelocidadAnimacion == 0.0 && ScriptPrincipal.EstacionBol)
-          ((UnityEngine.UI.Selectable) this.BotonArneses).interactable = true;
+          this.BotonArneses.interactable = true;
         else
-          ((UnityEngine.UI.Selectable) this.BotonArneses).interactable = false;
+          this.BotonArneses.interactable = false;
         if (ScriptPrincipal.EstacionBol)
-          ((UnityEngine.UI.Graphic) ((UnityEngine.UI.Selectable) this.BotonArneses).image).color = UnityEngine.Color.white;
+          this.BotonArneses.image.color = UnityEngine.Color.white;
         else
-          ((UnityEngine.UI.Graphic) ((UnityEngine.UI.Selectable) this.BotonArneses).image).color = UnityEngine.Color.red;
+          this.BotonArneses.image.color = UnityEngine.Color.red;
         // The motor control stays locked while harnesses or either gate are open.
         if (ScriptPrincipal.Arneses || ScriptPrincipal.Entrada || ScriptPrincipal.Salida)
-          ((UnityEngine.UI.Selectable) this.BotonMotor).interactable = false;
+          this.BotonMotor.interactable = false;
         else
-          ((UnityEngine.UI.Selectable) this.BotonMotor).interactable = true;
+          this.BotonMotor.interactable = true;
       }
 
     /// <summary>

@@ -14,9 +14,9 @@ public class ScriptRuedas : UnityEngine.MonoBehaviour
     /// </summary>
     private void Update()
       {
-        ((UnityEngine.Component) this.RuedaMotor[0]).transform.Rotate((UnityEngine.Vector3) (UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * ScriptRuedas.VelocidadRuedas));
-        ((UnityEngine.Component) this.RuedaMotor[1]).transform.Rotate((UnityEngine.Vector3) (UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * ScriptRuedas.VelocidadRuedas));
+        this.RuedaMotor[0].transform.Rotate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * ScriptRuedas.VelocidadRuedas);
+        this.RuedaMotor[1].transform.Rotate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * ScriptRuedas.VelocidadRuedas);
         for (int index = 0; index <= 87; ++index)
-          ((UnityEngine.Component) this.Ruedas[index]).transform.Rotate((UnityEngine.Vector3) (UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * ScriptRuedas.VelocidadRuedas * 1.5f));
+          this.Ruedas[index].transform.Rotate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * ScriptRuedas.VelocidadRuedas * 1.5f);
       }
   }
