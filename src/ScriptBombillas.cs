@@ -117,8 +117,6 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
           }
         // Runs after the loop ends so the next pattern starts from all off.
         this.Apagar();
-        this.Apagar();
-        this.Apagar();
       }
 
     /// <summary>
@@ -135,8 +133,6 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
                 this.Luz[index] = !this.Luz[index];
               }
           }
-        this.Apagar();
-        this.Apagar();
         this.Apagar();
       }
 
@@ -161,8 +157,6 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
               }
           }
         this.Apagar();
-        this.Apagar();
-        this.Apagar();
       }
 
     /// <summary>
@@ -180,8 +174,6 @@ public class ScriptBombillas : UnityEngine.MonoBehaviour
               this.Luz[index] = !this.Luz[index];
             yield return new UnityEngine.WaitForSeconds(0.2f);
           }
-        this.Apagar();
-        this.Apagar();
         this.Apagar();
       }
   }
