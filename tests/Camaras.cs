@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Jobs 11, 16 and 17: cameras, LookAt and the particles; then the automatic camera chain.
+/// Cameras, LookAt and the particles; then the automatic camera chain.
 /// </summary>
 public class Camaras : Prueba
   {

@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 to 10: bulbs, spotlights, day and night; then the bulb pattern and the spotlight rules.
+/// Bulbs, spotlights, day and night; then the bulb pattern and the spotlight rules.
 /// </summary>
 public class Luces : Prueba
   {

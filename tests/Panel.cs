@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Jobs 6, 7 and 12 to 15: harnesses, gates, the exit menu, mute, the links and the panel button;
+/// Harnesses, gates, the exit menu, mute, the links and the panel button;
 /// then the harness and motor locks.
 /// </summary>
 public class Panel : Prueba

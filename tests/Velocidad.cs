@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 5: start, speed control, slopes, the ride animation and the wheels; then the speed
+/// Start, speed control, slopes, the ride animation and the wheels; then the speed
 /// rules.
 /// </summary>
 public class Velocidad : Prueba
